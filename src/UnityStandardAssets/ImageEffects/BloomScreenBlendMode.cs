@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityStandardAssets.ImageEffects;
+
+namespace UnityStandardAssets.ImageEffects
+{
+	/// <summary>
+	/// Explicit values keep saved settings stable if members are reordered.
+	/// </summary>
+	public enum BloomScreenBlendMode
+	{
+		Screen = 0,
+
+		Add = 1,
+	}
+}
