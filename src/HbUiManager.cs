@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the award popup that TimeManager asks for under the HEIBAO game type.
+/// </summary>
+public class HbUiManager : MonoBehaviour
+{
+    public enum HbUiType
+    {
+        None,
+        Award2
+    }
+
+    public static HbUiManager Inter;
+
+    public GameObject Award2;
+
+    public HbUiType HBUiType
+    {
+        set
+        {
+            Award2.SetActive(value == HbUiType.Award2);
+        }
+    }
+
+    void Awake()
+    {
+        Inter = this;
+    }
+}
