@@ -33,7 +33,8 @@ public class GameManager : MonoBehaviour {
     //text for earned cash in complete menu
     public Text cashEarn;
     /// <summary>
-    /// Read by unshown code after "AllScenes" reloads; restart sets 1, next level 2, main menu 0.
+    /// Read by SocailManager.Start after "AllScenes" reloads: 0 shows the start menu, any other
+    /// value the loading panel. Restart sets 1, next level 2, main menu 0.
     /// </summary>
     public static int Scene;
     //saving main cash in game

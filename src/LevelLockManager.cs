@@ -225,7 +225,7 @@ public class LevelLockManager : MonoBehaviour
 
     public void backToShop()
     {
-        Application.LoadLevel("shop");
+        Application.LoadLevel("AllScenes");
     }
 
 

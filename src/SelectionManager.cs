@@ -24,7 +24,7 @@ public class SelectionManager : MonoBehaviour {
 
     public void backToMain()
     {
-        Application.LoadLevel("StartMenu");
+        Application.LoadLevel("AllScenes");
 
     }
 

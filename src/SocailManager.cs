@@ -18,10 +18,11 @@ public class SocailManager : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        StartMenuScene.SetActive (true);
+        // GameManager.Scene is 0 for the start menu; restart and next level open the loading panel.
+        StartMenuScene.SetActive (GameManager.Scene == 0);
         ShopScene.SetActive (false);
         levelSelectionScene.SetActive (false);
-		loadingScene.SetActive (false);
+		loadingScene.SetActive (GameManager.Scene != 0);
 
         // Writes 1 before reading, so the check below always turns sound on and a saved mute is
         // not kept across launches.

@@ -14,7 +14,7 @@ public class SplashManager : MonoBehaviour {
     void startGame()
     {
 
-        SceneManager.LoadScene("startMenu");
+        SceneManager.LoadScene("AllScenes");
        
     }
 	

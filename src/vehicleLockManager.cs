@@ -48,11 +48,13 @@ public class vehicleLockManager : MonoBehaviour
   // Use this for initialization
   void Start()
   {
-    // The cash label reads the saved value, so each purchase saves cash before calling Start.
-    plyerCash.text = string.Empty + PlayerPrefs.GetInt("playerCash");
+    // The cash label and the price checks read the saved value, so each purchase saves cash
+    // before calling Start.
+    plyerCash.text = string.Empty + (GameManager.PLAYER_CASH = PlayerPrefs.GetInt("playerCash"));
     unlockFirstTruck();
     unlockSecondTruck();
     unlockThirdTruck();
+    unlockForthTruck();
 
 
   }
@@ -157,7 +159,7 @@ public class vehicleLockManager : MonoBehaviour
 
   public void unlockVehicleONE()
   {
-    // The check uses the in-memory GameManager.PLAYER_CASH, not the saved key.
+    // The check uses GameManager.PLAYER_CASH, which Start loads from the saved key.
     if (GameManager.PLAYER_CASH < firstTruckPrice)
     {
       ShowOutOfCash();
