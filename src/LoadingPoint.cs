@@ -15,13 +15,14 @@ public class LoadingPoint : MonoBehaviour
 
         set
         {
+            // By name, so that the stop reaches the running recorder rather than a new one.
             if (value)
             {
-                StartCoroutine(StartGetPoint());
+                StartCoroutine("StartGetPoint");
             }
             else
             {
-                StopCoroutine(StartGetPoint());
+                StopCoroutine("StartGetPoint");
             }
             isOnGetPoints = value;
         }
