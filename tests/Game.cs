@@ -60,7 +60,7 @@ public static class Game
     {
         Tap("Menu", "gotoShop");
         Tap("LevelSelection", "startLevel", "" + n);
-        Engine.Run(1);
+        Engine.Run(1.2f);
     }
 
     public static void Tap(string name, string method, string arg = null)

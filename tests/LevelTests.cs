@@ -113,11 +113,7 @@ public class LevelTests
         Play(0);
         var truck = Game.Find("p1").transform;
         Engine.Run(0.5f);
-        for (int second = 0; second < 21; second++)
-        {
-            truck.position = new Vector3(second, 0, 0);
-            Engine.Run(1);
-        }
+        Drive(truck, 0);
         Game.Contact("p1", "Pedestrian");
         Assert.True(Game.Shown("KAC0") && Game.Get<Rigidbody>("p1").isKinematic);
         Assert.Equal(0.1f, Time.timeScale);
@@ -126,9 +122,25 @@ public class LevelTests
         Assert.Equal(16, truck.position.x);
         Assert.False(Game.Shown("KAC0") || Game.Get<Rigidbody>("p1").isKinematic);
         Assert.Equal(1, Time.timeScale);
+        Drive(truck, 100);
+        Game.Contact("p1", "Water");
+        Game.Tap("KAC", "KACPay0");
+        Assert.Equal(116, truck.position.x);
         Game.Contact("p1", "FemalePedestrian");
         Game.Tap("KAC", "CloseKAC0");
         Assert.True(Game.Shown("levelFailedMenu"));
+    }
+
+    /// <summary>
+    /// Moves the truck one unit a second for 21 seconds, starting at x.
+    /// </summary>
+    static void Drive(Transform truck, int x)
+    {
+        for (int second = 0; second < 21; second++)
+        {
+            truck.position = new Vector3(x + second, 0, 0);
+            Engine.Run(1);
+        }
     }
 
     [Fact]

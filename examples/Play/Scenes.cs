@@ -216,7 +216,10 @@ public static class Scenes
             "Video1", "Video2", "Video3", "RccCarCamera", "HelicopterJoyStick", "GeneralCanvas", "RCCUi", "UICanvas");
         Children(items[2].AddComponent<MidleVideoStartManager>(),
             "GoTowardsPatient", "CarryPatient", "RccCarCamera", "Accident", "previousDestination", "nextDestination", "trafficSpwaner");
-        Children(items[3].AddComponent<MidleVideoManager>(), "StartingVideo", "MidleVideo");
+        // The clips stand beside the trigger, which hides itself when the player enters.
+        var midle = items[3].AddComponent<MidleVideoManager>();
+        midle.StartingVideo = Obj("StartingVideo");
+        midle.MidleVideo = Obj("MidleVideo");
 
         Kac(ShopUIManager.ScenesTag.game).mGameManager = game;
         var award = Obj("HbUiManager").AddComponent<HbUiManager>();
