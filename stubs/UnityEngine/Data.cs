@@ -131,11 +131,6 @@ namespace UnityEngine
         {
             return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         }
-
-        public override string ToString()
-        {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
-        }
     }
 
     public struct Vector4
@@ -238,17 +233,14 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Plays nothing; isPlaying tells that Play was called.
+    /// Plays nothing.
     /// </summary>
     public class AudioSource : Component
     {
         public AudioClip clip;
 
-        public bool isPlaying { get; private set; }
-
         public void Play()
         {
-            isPlaying = true;
         }
     }
 
