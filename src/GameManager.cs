@@ -544,8 +544,14 @@ public class GameManager : MonoBehaviour {
 
         unlockLevels (PlayerPositionManager.currentLevel);
 
+        // The last level has no next one: the start menu shows, as backToMain does.
+        if (PlayerPositionManager.currentLevel >= mCymeVo.levelTimes.Length - 1) {
+            backToMain ();
+            return;
+        }
+
         // Raises the static index before the reload, so the next scene's Awake methods read the
-        // new level. Nothing caps it after index 9.
+        // new level.
         PlayerPositionManager.currentLevel += 1;
         levelCompleteMenu.SetActive(false);
 

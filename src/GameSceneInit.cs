@@ -30,6 +30,7 @@ public class GameSceneInit : MonoBehaviour
         yield return new WaitForSeconds(OpenTime);
         async = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(1);
         ExternalAndroidController.Inter.Init();
+        GameTimeController.Inter.Init();
     }
 
     // Update is called once per frame

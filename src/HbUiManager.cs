@@ -27,4 +27,13 @@ public class HbUiManager : MonoBehaviour
     {
         Inter = this;
     }
+
+    /// <summary>
+    /// The popup's close button: hides Award2 and lets the game run on.
+    /// </summary>
+    public void CloseAward2()
+    {
+        HBUiType = HbUiType.None;
+        Time.timeScale = 1;
+    }
 }

@@ -37,12 +37,19 @@ public class LoadingPoint : MonoBehaviour
         Inter = this;
         OpenCount++;
         print(OpenCount);
+        // The recorded points belong to this level's truck only.
+        Points.Clear();
+        Rotation.Clear();
         IsOnGetPoints = true;
     }
     public void ReviveGame()
     {
-        transform.position = Points[0];
-        transform.rotation = Rotation[0];
+        // With no point recorded yet, the truck is revived where it is.
+        if (Points.Count > 0)
+        {
+            transform.position = Points[0];
+            transform.rotation = Rotation[0];
+        }
         Time.timeScale = 1;
         IsOnGetPoints = true;
         GetComponent<Rigidbody>().isKinematic = false;

@@ -60,6 +60,8 @@ public class MidleVideoStartManager : MonoBehaviour
 		// Player, camera and traffic come back together, and the route switches from the previous
 		// to the next destination.
 		this.Player.SetActive(true);
+		// Switching the truck off ended its recorder; it records again from here.
+		this.Player.GetComponent<LoadingPoint>().IsOnGetPoints = true;
 		this.RccCarCamera.SetActive(true);
 		this.nextDestination.SetActive(true);
 		this.previousDestination.SetActive(false);

@@ -22,8 +22,8 @@ public class MusicManager : MonoBehaviour {
 
     void Update ()
     {
-        // Scenes with a build index below 4 keep the music; any later scene removes it.
-        if(Application.loadedLevel < 4){
+        // The scenes before GamePlay (build index 3) keep the music; GamePlay removes it.
+        if(Application.loadedLevel < 3){
             DontDestroyOnLoad(transform.gameObject);
         }
         else{

@@ -114,10 +114,8 @@ public class SocailManager : MonoBehaviour {
     }
 
     //here for getting user nave method
-    public void getUserName()
+    public void getUserName(string yourname)
     {
-        string yourname = string.Empty;
-       
         PlayerPrefs.SetString(
             "playerName"
             , yourname);

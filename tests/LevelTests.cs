@@ -105,6 +105,12 @@ public class LevelTests
         Engine.Frame();
         Assert.True(Game.Shown("StartMenuScene"));
         Assert.False(Game.Shown("loadingScene"));
+        Game.Level(9);
+        Game.Tap("GameManager", "levelComplete");
+        Game.Tap("GameManager", "nextLevel");
+        Engine.Frame();
+        Assert.True(Game.Shown("StartMenuScene"));
+        Assert.Equal(9, PlayerPositionManager.currentLevel);
     }
 
     [Fact]
@@ -129,6 +135,16 @@ public class LevelTests
         Game.Contact("p1", "FemalePedestrian");
         Game.Tap("KAC", "CloseKAC0");
         Assert.True(Game.Shown("levelFailedMenu"));
+        Game.Tap("GameManager", "backToMain");
+        Engine.Frame();
+        Game.Level(4);
+        Game.Tap("GameManager", "readForGame");
+        truck = Game.Find("p1").transform;
+        truck.position = new Vector3(7, 0, 0);
+        Game.Contact("p1", "Water");
+        Game.Tap("KAC", "KACPay0");
+        Assert.Equal(7, truck.position.x);
+        Assert.False(Game.Shown("KAC0"));
     }
 
     /// <summary>
@@ -171,6 +187,9 @@ public class LevelTests
         Engine.Run(1);
         Assert.True(Game.Shown("Award2"));
         Assert.Equal(0, Time.timeScale);
+        Game.Tap("HbUiManager", "CloseAward2");
+        Assert.False(Game.Shown("Award2"));
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
@@ -230,6 +249,12 @@ public class LevelTests
         Engine.Run(2.7f);
         Assert.True(Game.Shown("p1") && Game.Shown("Accident") && Game.Shown("nextDestination") && Game.Shown("RccCarCamera"));
         Assert.False(Game.Shown("previousDestination"));
+        var truck = Game.Find("p1").transform;
+        Drive(truck, 0);
+        Game.Contact("p1", "Water");
+        GameActivity.Paid = true;
+        Game.Tap("KAC", "KACPay0");
+        Assert.Equal(16, truck.position.x);
         Game.Tap("GameManager", "nextLevel");
         Engine.Run(1.2f);
         Game.Tap("GameManager", "readForGame");

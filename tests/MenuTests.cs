@@ -33,8 +33,8 @@ public class MenuTests
         Game.Tap("Menu", "SoundOn");
         Assert.Equal(1, AudioListener.volume);
         Assert.Contains("OpenURL: https://example.com", Game.Log(() => Game.Tap("Menu", "openThisLink", "https://example.com")));
-        Game.Tap("Menu", "getUserName");
-        Assert.True(PlayerPrefs.HasKey("playerName"));
+        Game.Tap("Menu", "getUserName", "Alice");
+        Assert.Equal("Alice", PlayerPrefs.GetString("playerName"));
         int ads = Game.Calls("PlayAd");
         Game.Tap("Menu", "gotoShop");
         Assert.True(Game.Shown("levelSelectionScene"));
@@ -61,6 +61,8 @@ public class MenuTests
         Game.Tap("Music", "SoundOn");
         Assert.Equal(1, AudioListener.volume);
         Assert.False(Game.Shown("MusicOnBtn"));
+        Game.Level(0);
+        Assert.Null(Game.Find("Music"));
     }
 
     [Fact]

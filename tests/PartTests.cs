@@ -35,6 +35,9 @@ public class PartTests
         Input.mousePosition = new Vector3(100, 100, 0);
         Engine.Run(0.1f);
         Assert.Equal(new Vector3(40, -20, 0), map.transform.position);
+        Time.timeScale = 0;
+        Engine.Drag(map, -10, 30);
+        Assert.Equal(new Vector3(30, 10, 0), map.transform.position);
     }
 
     [Fact]
@@ -85,19 +88,18 @@ public class PartTests
     [Fact]
     public void RunningTimeCountsLogsOnTAndPlaysAnAdEveryThirtySeconds()
     {
-        Engine.Reset();
-        GameActivity.Calls.Clear();
-        ExternalAndroidController.Inter.AndroidSingle();
-        var timer = GameTimeController.Inter;
+        Game.Menus();
+        var timer = Game.Get<GameTimeController>("GameTimeController");
         double before = GameTimeController._Time;
         Engine.Run(1);
         Assert.Equal(before + 1, GameTimeController._Time, 3);
         Engine.PressKey(KeyCode.T);
         Assert.Contains("运行时间：", Game.Log(Engine.Frame));
+        int ads = Game.Calls("PlayAd");
         timer.StartCoroutine(timer.EveryAdTime30s());
         Engine.Run(29);
-        Assert.Equal(0, Game.Calls("PlayAd"));
+        Assert.Equal(ads, Game.Calls("PlayAd"));
         Engine.Run(2);
-        Assert.Equal(1, Game.Calls("PlayAd"));
+        Assert.Equal(ads + 1, Game.Calls("PlayAd"));
     }
 }

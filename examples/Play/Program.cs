@@ -52,6 +52,11 @@ while (!Engine.QuitRequested && (line = Console.ReadLine()) != null && line.Trim
         Console.WriteLine(line + ": " + e.Message);
         continue;
     }
+    if (Engine.Switched)
+    {
+        // A new scene is drawn once it has had its first frame.
+        Engine.Frame();
+    }
     Console.WriteLine("[" + SceneManager.GetActiveScene().name + "]");
     foreach (var root in Engine.Objects.Where(o => o.transform.parent == null))
     {

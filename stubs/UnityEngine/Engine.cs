@@ -43,7 +43,7 @@ namespace UnityEngine
         internal static AsyncOperation loading;
         internal static HashSet<KeyCode> keys = new HashSet<KeyCode>(), pressed = new HashSet<KeyCode>();
         internal static double clock;
-        internal static int frame, pendingLoad = -1;
+        internal static int frame, loadedAt, pendingLoad = -1;
         internal static bool building;
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
@@ -58,6 +58,14 @@ namespace UnityEngine
         public static IEnumerable<GameObject> Objects
         {
             get { return objects; }
+        }
+
+        /// <summary>
+        /// True from a scene switch until the new scene has had its first frame.
+        /// </summary>
+        public static bool Switched
+        {
+            get { return loadedAt == frame; }
         }
 
         public static void SetBuildList(params (string name, Action build)[] scenes)
@@ -75,6 +83,7 @@ namespace UnityEngine
                 Kill(o);
             }
             active = new Scene(buildList[buildIndex].name, buildIndex);
+            loadedAt = frame;
             building = true;
             try
             {
@@ -91,8 +100,9 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// One frame: Start for what has not started, Update, then (unless time is frozen) due
-        /// invokes and coroutines, loading progress, and at the end destruction and scene switches.
+        /// One frame: Start for what has not started, Update, then due invokes and coroutines (only
+        /// those waiting on seconds are held while time is frozen), loading progress, and at the
+        /// end destruction and scene switches.
         /// </summary>
         public static void Frame()
         {
@@ -121,13 +131,13 @@ namespace UnityEngine
                         Call(i.owner, i.method);
                     }
                 }
-                foreach (var r in routines.ToArray())
+            }
+            foreach (var r in routines.ToArray())
+            {
+                if (!r.done && (r.body.Current is WaitForSeconds ? Time.deltaTime > 0 && clock >= r.due - 1e-6
+                    : r.body.Current is AsyncOperation op ? op.isDone : frame > r.frame))
                 {
-                    if (!r.done && (r.body.Current is WaitForSeconds ? clock >= r.due - 1e-6
-                        : r.body.Current is AsyncOperation op ? op.isDone : frame > r.frame))
-                    {
-                        Advance(r);
-                    }
+                    Advance(r);
                 }
             }
             if (loading != null)
