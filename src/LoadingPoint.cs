@@ -15,9 +15,11 @@ public class LoadingPoint : MonoBehaviour
 
         set
         {
-            // By name, so that the stop reaches the running recorder rather than a new one.
+            // By name, so that the stop reaches the running recorder rather than a new one, and a
+            // recorder that is running gives way to the new one.
             if (value)
             {
+                StopCoroutine("StartGetPoint");
                 StartCoroutine("StartGetPoint");
             }
             else

@@ -6,6 +6,7 @@ public class MouseDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
     public void OnBeginDrag(PointerEventData eventData)
     {
         StartCoroutine("PosUpdate");
+        pos = Vector3.zero;
         _isDrag = true;
         StartCoroutine(OpenIsMouseDown());
     }

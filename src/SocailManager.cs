@@ -24,9 +24,9 @@ public class SocailManager : MonoBehaviour {
         levelSelectionScene.SetActive (false);
 		loadingScene.SetActive (GameManager.Scene != 0);
 
-        // Writes 1 before reading, so the check below always turns sound on and a saved mute is
-        // not kept across launches.
-        PlayerPrefs.SetInt("SoundControll", 1);
+        // Sound is on until the player saves a setting, and a saved mute is kept across launches.
+        if (!PlayerPrefs.HasKey("SoundControll"))
+            PlayerPrefs.SetInt("SoundControll", 1);
 
         if (PlayerPrefs.GetInt("SoundControll") == 0)
 

@@ -128,6 +128,7 @@ public class LevelTests
         Assert.Equal(16, truck.position.x);
         Assert.False(Game.Shown("KAC0") || Game.Get<Rigidbody>("p1").isKinematic);
         Assert.Equal(1, Time.timeScale);
+        Game.Tap("KAC", "KACPay0");
         Drive(truck, 100);
         Game.Contact("p1", "Water");
         Game.Tap("KAC", "KACPay0");
