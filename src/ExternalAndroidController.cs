@@ -207,14 +207,13 @@ public class ExternalAndroidController : MonoBehaviour
     IEnumerator TestFirstOpen()
     {
         FirstOpenGame = true;
-        for (float i = 0; ; )
+        while (true)
         {
             yield return 0;
             if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == SceneName)
             {
                 break;
             }
-            i += Time.deltaTime;
         }
         yield return new WaitForSeconds(1);
         FirstOpenGame = false;
@@ -223,7 +222,7 @@ public class ExternalAndroidController : MonoBehaviour
     IEnumerator NTController()
     {
         bool isOn = true;
-        for (float i = 0; ;)
+        while (true)
         {
             if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == SceneName)
             {
@@ -243,7 +242,6 @@ public class ExternalAndroidController : MonoBehaviour
             }
 
             yield return new WaitForSeconds(0.2f);
-            i += Time.deltaTime;
         }
     }
     /// <summary>
@@ -302,10 +300,10 @@ public class ExternalAndroidController : MonoBehaviour
     /// <returns></returns>
     public static bool isNewDay()
     {
-        if (!PlayerPrefs.GetString("AllDay").Contains(DateTime.Now.ToLongDateString().ToString()))
+        if (!PlayerPrefs.GetString("AllDay").Contains(DateTime.Now.ToLongDateString()))
         {
             string t = PlayerPrefs.GetString("AllDay");
-            PlayerPrefs.SetString("AllDay", t + '/' + DateTime.Now.ToLongDateString().ToString());
+            PlayerPrefs.SetString("AllDay", t + '/' + DateTime.Now.ToLongDateString());
             return true;
         }
         return false;

@@ -111,9 +111,8 @@ public class SelectionManager : MonoBehaviour {
         if (index >= 2)
         {
 
-            // Together with the next line this sets the index to 0, wrapping past the last truck.
-            index = -1;
-            index++;
+            // Wraps past the last truck to the first.
+            index = 0;
 
         }
         else

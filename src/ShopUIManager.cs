@@ -40,12 +40,10 @@ public class ShopUIManager : MonoBehaviour
             }
             else
             {
+                icon[0].SetActive(true);
+                if (ExternalAndroidController.Inter.G_gameType != ExternalAndroidController.GameType.SHENHEBAO)
                 {
-                    icon[0].SetActive(true);
-                    if (ExternalAndroidController.Inter.G_gameType != ExternalAndroidController.GameType.SHENHEBAO)
-                    {
-                        OpenKACUi(ShopUITag.KAC2);
-                    }
+                    OpenKACUi(ShopUITag.KAC2);
                 }
             }
         }
@@ -57,7 +55,7 @@ public class ShopUIManager : MonoBehaviour
         {
             KAC0.SetActive(false);
         }
-        if ((bool)KAC1)
+        if (KAC1)
         {
             KAC1.SetActive(false);
         }

@@ -28,8 +28,6 @@ public class TimeManager : MonoBehaviour {
         set { IsTimerPaused = value; }
     }
 
-    string str;
-
     private float levelTime;
 
     void Awake()
@@ -140,9 +138,7 @@ public class TimeManager : MonoBehaviour {
         TimeSpan span = TimeSpan.FromSeconds(time);
 
         // A negative time makes the fields negative, so "D2" prints a minus sign.
-        str = string.Format("{0:D2}:{1:D2}:{2:D2}", span.Hours, span.Minutes, span.Seconds);
-
-        return str;
+        return string.Format("{0:D2}:{1:D2}:{2:D2}", span.Hours, span.Minutes, span.Seconds);
 
     }
 }
