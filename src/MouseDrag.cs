@@ -18,9 +18,9 @@ public class MouseDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
             {
                 if (_isMouseDown)
                 {
-                    pos = office - Input.mousePosition;
+                    pos = lastMousePosition - Input.mousePosition;
                 }
-                office = Input.mousePosition;
+                lastMousePosition = Input.mousePosition;
             }
             yield return null;
         }
@@ -45,5 +45,5 @@ public class MouseDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
     private bool _isDrag;
     bool _isMouseDown;
     Vector3 pos;
-    Vector3 office;
+    Vector3 lastMousePosition;
 }

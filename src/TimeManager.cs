@@ -20,13 +20,7 @@ public class TimeManager : MonoBehaviour {
     /// <summary>
     /// Starts paused, so the clock runs only after the objective menu is closed.
     /// </summary>
-    public static bool IsTimerPaused = true;
-
-    public static bool isTimerPaused
-    {
-        get { return IsTimerPaused; }
-        set { IsTimerPaused = value; }
-    }
+    public static bool isTimerPaused = true;
 
     private float levelTime;
 
